@@ -54,11 +54,11 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases {
 	/// finished ad.
 	/// </summary>
 	void OnEnable () {
-        ConsoliAds.onRewardedVideoAdShownEvent += rewardedAdCompleted2;
+        ConsoliAds.onRewardedVideoAdShownEvent += rewardedAdCompleted;
 	}
 
 	void OnDisable () {
-        ConsoliAds.onRewardedVideoAdShownEvent -= rewardedAdCompleted2;
+        ConsoliAds.onRewardedVideoAdShownEvent -= rewardedAdCompleted;
 	}
 
 	void Start () {
@@ -133,7 +133,7 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases {
 	/// Rewards go only to the store flagged inMyStoreRewardedAds, e.g. 1200 coins plus a
 	/// videoReward of 100 gives 1300.
 	/// </summary>
-	void rewardedAdCompleted2(){
+	void rewardedAdCompleted(){
 		if (inMyStoreRewardedAds) {
             ConsoliGSSUtills.logScreen("Rewarded video ad completed now giving reward of: " + videoReward + " Coins");
             myStoreInstance.setTotalCoins(myStoreInstance.getTotalCoins() + videoReward);
