@@ -76,8 +76,7 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases {
 	/// </summary>
 	public int getTotalCoins()
 	{
-		int tempCoins = PlayerPrefs.GetInt ("totalCoins_Earned");
-		return tempCoins;
+		return PlayerPrefs.GetInt ("totalCoins_Earned");
 	}
 
 	public void setTotalCoins(int temp)
